@@ -1,0 +1,26 @@
+using System.Drawing;
+
+namespace BelveNex.Plugins.Advanced.UI.Actions {
+	using Resources.Plugins.Advanced;
+	using Plugins.UI;
+
+	/// <summary>
+	/// Toolbox icons for the BASIC script action, all sizes cut from one multi-size icon resource;
+	/// no vector brush is supplied.
+	/// </summary>
+	[ActionPresentation(Presents = typeof(Advanced.Actions.BasicScriptAction))]
+	public class BasicScriptPresentation : ActionPresentation {
+		
+		public override Icon ActionIcon16 => IconHelper.GetSize16( R.ActionBasicScript );
+
+		public override Icon ActionIcon32 => IconHelper.GetSize32( R.ActionBasicScript );
+
+		public override Icon ActionIcon48 => IconHelper.GetSize48( R.ActionBasicScript );
+
+		public override Icon ActionIcon64 => IconHelper.GetSize64( R.ActionBasicScript );
+
+		public override Icon ActionIconCombo => R.ActionBasicScript;
+
+		public override string VectorDrawingBrush => string.Empty;
+	}
+}

@@ -1,0 +1,25 @@
+using System.Drawing;
+
+namespace BelveNex.Plugins.Advanced.UI.Actions {
+	using Resources.Plugins.Advanced;
+	using Plugins.UI;
+
+	/// <summary>
+	/// Toolbox icons for the DLL action, all sizes cut from one multi-size icon resource; no vector
+	/// brush is supplied.
+	/// </summary>
+	[ActionPresentation(Presents = typeof(Advanced.Actions.DLLAction))]
+	public class DLLPresentation : ActionPresentation {
+		public override Icon ActionIcon16 => IconHelper.GetSize16(R.ActionDLL);
+
+		public override Icon ActionIcon32 => IconHelper.GetSize32(R.ActionDLL);
+
+		public override Icon ActionIcon48 => IconHelper.GetSize48(R.ActionDLL);
+
+		public override Icon ActionIcon64 => IconHelper.GetSize64(R.ActionDLL);
+
+		public override Icon ActionIconCombo => R.ActionDLL;
+
+		public override string VectorDrawingBrush => string.Empty;
+	}
+}

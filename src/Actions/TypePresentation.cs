@@ -1,0 +1,27 @@
+using System.Drawing;
+
+namespace BelveNex.Plugins.Advanced.UI.Actions {
+	using Advanced.Actions;
+	using Resources.Plugins.Advanced;
+	using Plugins.UI;
+
+	/// <summary>
+	/// Type action icons come from ActionType, the same resource the JSON action uses; no vector
+	/// brush is supplied.
+	/// </summary>
+	[ActionPresentation(Presents = typeof(TypeAction))]
+	public class TypePresentation : ActionPresentation {
+		
+		public override Icon ActionIcon16 => IconHelper.GetSize16(R.ActionType);
+
+		public override Icon ActionIcon32 => IconHelper.GetSize32(R.ActionType);
+
+		public override Icon ActionIcon48 => IconHelper.GetSize48(R.ActionType);
+
+		public override Icon ActionIcon64 => IconHelper.GetSize64(R.ActionType);
+
+		public override Icon ActionIconCombo => R.ActionType;
+
+		public override string VectorDrawingBrush => string.Empty;
+	}
+}
