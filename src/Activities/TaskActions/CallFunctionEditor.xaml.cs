@@ -6,7 +6,7 @@ using BelveNex.Plugins.Advanced.Binders.TaskActions;
 using BelveNex.Plugins.Advanced.UI.Activities.TaskActions;
 using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
-using AutoMate.Resources.Plugins.Advanced;
+using BelveNex.Resources.Plugins.Advanced;
 
 namespace BelveNex.Plugins.Advanced.UI.Activities.TaskActions
 {

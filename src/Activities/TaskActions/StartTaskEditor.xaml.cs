@@ -6,8 +6,7 @@ using BelveNex.Plugins.Advanced.Activities.TaskActions;
 using BelveNex.Plugins.Advanced.Binders.TaskActions;
 using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
-using AutoMate.Resources.Plugins.Advanced;
-using AutoMate.Utilities.v11;
+using BelveNex.Resources.Plugins.Advanced;
 
 namespace BelveNex.Plugins.Advanced.UI.Activities.TaskActions
 {

@@ -5,7 +5,7 @@ using BelveNex.Plugins.Advanced.Data;
 using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
 using BelveNex.Plugins.UI.WPF.Controls;
-using AutoMate.Resources.Plugins.Advanced;
+using BelveNex.Resources.Plugins.Advanced;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -16,8 +16,7 @@ using BelveNex.Plugins.Advanced.Binders.Type;
 using BelveNex.Plugins.Advanced.UI.Activities.Type;
 using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
-using AutoMate.Resources.Plugins.Advanced;
-using AutoMate.Utilities.v11;
+using BelveNex.Resources.Plugins.Advanced;
 
 namespace BelveNex.Plugins.Advanced.UI.Activities.Type
 {

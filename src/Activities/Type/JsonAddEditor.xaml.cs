@@ -1,13 +1,13 @@
-using AutoMate.Constructs.v11;
+using BelveNex.Constructs.v11;
 using BelveNex.Plugins.Advanced.Actions;
 using BelveNex.Plugins.Advanced.Binders.Type;
 using BelveNex.Plugins.Advanced.Data;
 using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
-using AutoMate.Resources.Plugins.Advanced;
+using BelveNex.Resources.Plugins.Advanced;
 using System;
 using System.Windows;
-using AutoMate.Constructs.v11.Json;
+using BelveNex.Constructs.v11.Json;
 using System.Collections.Generic;
 using System.Windows.Documents;
 using System.Linq;

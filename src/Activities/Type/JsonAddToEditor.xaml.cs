@@ -6,14 +6,13 @@ using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
 using BelveNex.Plugins.Advanced.Activities.Type;
 using BelveNex.Plugins.Advanced.Binders.Type;
-using BelveNex.Plugins.Advanced.UI.Properties;
-using AutoMate.Constructs.v11.Json;
+using BelveNex.Constructs.v11.Json;
 using System.Collections.ObjectModel;
 using BelveNex.Plugins.UI.WPF.Controls;
 using BelveNex.Plugins.Advanced.ActionWrappers;
 using System.Reflection;
 using BelveNex.Plugins.Advanced.Actions;
-using AutoMate.Resources.Plugins.Advanced;
+using BelveNex.Resources.Plugins.Advanced;
 
 namespace BelveNex.Plugins.Advanced.UI.Activities.Type
 {
@@ -91,7 +90,7 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
             if (!Validate(txtObjectName, !string.IsNullOrEmpty(jsonObjectName), R.ErrorTypeMissingObjectName)) return;
 
             //Bring up Json Picker
-            (string JsonPath, var MappedVarsList) = LaunchJsonPicker(jsonObjectName, AutoMate.Constructs.v11.Json.JsonSelectType.Node);
+            (string JsonPath, var MappedVarsList) = LaunchJsonPicker(jsonObjectName, BelveNex.Constructs.v11.Json.JsonSelectType.Node);
             // A null path leaves the existing path text unchanged.
             if (JsonPath != null)
             {

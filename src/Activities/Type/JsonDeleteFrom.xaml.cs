@@ -5,7 +5,7 @@ using BelveNex.Plugins.Advanced.Activities.Type;
 using BelveNex.Plugins.Advanced.Binders.Type;
 using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
-using AutoMate.Resources.Plugins.Advanced;
+using BelveNex.Resources.Plugins.Advanced;
 
 namespace BelveNex.Plugins.Advanced.UI.Activities.Type
 {
@@ -69,7 +69,7 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
 
             // FieldPath mode makes the picker return a path, which goes into the path box. A null
             // result keeps the current text.
-            var (result, list) = LaunchJsonPicker(objectNameVar, AutoMate.Constructs.v11.Json.JsonSelectType.FieldPath);
+            var (result, list) = LaunchJsonPicker(objectNameVar, BelveNex.Constructs.v11.Json.JsonSelectType.FieldPath);
             if (result != null)
             {
                 txtJsonPath.Text = result;

@@ -3,7 +3,7 @@ using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
 using BelveNex.Plugins.UI.WPF.Controls;
 using System.Windows;
-using PluginResources = AutoMate.Resources.Plugins.Advanced.R;
+using PluginResources = BelveNex.Resources.Plugins.Advanced.R;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
 using System;

@@ -4,13 +4,12 @@ using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
 using BelveNex.Plugins.UI.WPF.Controls;
 using System.Windows;
-using PluginResources = AutoMate.Resources.Plugins.Advanced.R;
+using PluginResources = BelveNex.Resources.Plugins.Advanced.R;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
 using System;
 using BelveNex.Plugins.Advanced.Activities.Type;
-using AutoMate.Constructs.v11.Json;
-using AutoMate.Utilities.v11.Json;
+using BelveNex.Constructs.v11.Json;
 
 namespace BelveNex.Plugins.Advanced.UI.Activities.Type
 {

@@ -2,7 +2,7 @@ using BelveNex.Plugins.Advanced.Activities.Type;
 using BelveNex.Plugins.Advanced.Binders.Type;
 using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
-using AutoMate.Resources.Plugins.Advanced;
+using BelveNex.Resources.Plugins.Advanced;
 
 namespace BelveNex.Plugins.Advanced.UI.Activities.Type
 {
@@ -59,7 +59,7 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
             // The trimmed name must be non-empty before the picker opens. The validation above
             // checks the untrimmed text.
             if (!base.Validate(txtObjectName, !string.IsNullOrEmpty(objNameVar), R.ErrorTypeMissingObjectName)) return;
-            var (result, list) = LaunchJsonPicker(objNameVar, AutoMate.Constructs.v11.Json.JsonSelectType.FieldPath);
+            var (result, list) = LaunchJsonPicker(objNameVar, BelveNex.Constructs.v11.Json.JsonSelectType.FieldPath);
             if (result != null)
             {
                 txtJsonPath.Text = result;

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using AutoMate.Constructs.v11.Json;
+using BelveNex.Constructs.v11.Json;
 using BelveNex.Plugins.Advanced.Activities.Type;
 using BelveNex.Plugins.Advanced.Binders.Type;
 using BelveNex.Plugins.Advanced.Data;
 using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
-using AutoMate.Resources.Plugins.Advanced;
+using BelveNex.Resources.Plugins.Advanced;
 
 namespace BelveNex.Plugins.Advanced.UI.Activities.Type
 {

@@ -21,9 +21,8 @@ using BelveNex.Plugins.Advanced.Activities.WebService;
 using BelveNex.Plugins.Advanced.Actions;
 using BelveNex.Plugins.Advanced.Data;
 using BelveNex.Plugins.Advanced.Binders.WebService;
-using AutoMate.Constructs.v11;
-using AutoMate.Utilities.v11;
-using AutoMate.Resources.Plugins.Advanced;
+using BelveNex.Constructs.v11;
+using BelveNex.Resources.Plugins.Advanced;
 
 namespace BelveNex.Plugins.Advanced.UI.Activities.WebService
 {

@@ -1,0 +1,3 @@
+namespace BelveNex.Plugins.Advanced.Activities.BasicScript {
+	public class ExecuteActivity { }
+}

@@ -1,0 +1,5 @@
+namespace BelveNex.Plugins.Advanced.Activities.MachineLearning {
+	public class CloseModelActivity { }
+
+	public class LoadModelActivity { }
+}

@@ -1,0 +1,5 @@
+namespace BelveNex.Plugins.Advanced.Activities.Security {
+	public class AuthenticateActivity { }
+
+	public class GeneratePasswordActivity { }
+}

@@ -1,0 +1,3 @@
+namespace BelveNex.Plugins.Advanced.Activities.WebService {
+	public class ExecuteActivity { }
+}
