@@ -56,9 +56,9 @@ namespace BelveNex.Plugins.Advanced.Binders.Type {
 	}
 
 	/// <summary>
-	/// Where the derived types come from. Save writes the address under WSDLURL in web-service mode and the
-	/// library path under DLLFILEPATH otherwise, and drops the other key: CreateObject reads a type's
-	/// source from whichever of the two its markup holds.
+	/// Where the derived types come from. Save writes the address under WSDLURL in web-service
+	/// mode and the library path under DLLFILEPATH otherwise, and drops the other key: CreateObject
+	/// reads a type's source from whichever of the two its markup holds.
 	/// </summary>
 	public class DerivedBinder : ActivityBinder {
 		public DerivedBinder( AmlParam parameters ) : base( parameters ) { }

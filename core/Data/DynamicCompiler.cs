@@ -26,9 +26,9 @@ namespace BelveNex.Plugins.Advanced.Data {
 			parameters.ReferencedAssemblies.AddRange( ( references ?? new string[ 0 ] ).Select( ResolveReference ).ToArray() );
 
 			CompilerResults results;
-			using( var provider = new CSharpCodeProvider() )
+			using ( var provider = new CSharpCodeProvider() )
 				results = provider.CompileAssemblyFromFile( parameters, files );
-			if( results.Errors.HasErrors )
+			if ( results.Errors.HasErrors )
 				return null;
 
 			var texts = files.Select( File.ReadAllText ).ToArray();
@@ -54,7 +54,7 @@ namespace BelveNex.Plugins.Advanced.Data {
 			var unit = new CodeCompileUnit();
 			unit.Namespaces.Add( ns );
 			var warnings = importer.Import( ns, unit );
-			if( ( warnings & ServiceDescriptionImportWarnings.NoCodeGenerated ) != 0 || ns.Types.Count == 0 )
+			if ( ( warnings & ServiceDescriptionImportWarnings.NoCodeGenerated ) != 0 || ns.Types.Count == 0 )
 				throw new Exception( $"No proxy code could be generated from the WSDL ({warnings})." );
 
 			var parameters = new CompilerParameters( new[] { "System.dll", "System.Xml.dll", "System.Web.Services.dll" } ) {
@@ -62,12 +62,12 @@ namespace BelveNex.Plugins.Advanced.Data {
 				GenerateExecutable = false
 			};
 			CompilerResults results;
-			using( var provider = new CSharpCodeProvider() )
+			using ( var provider = new CSharpCodeProvider() )
 				results = provider.CompileAssemblyFromDom( parameters, unit );
-			if( results.Errors.HasErrors ) {
+			if ( results.Errors.HasErrors ) {
 				var message = new StringBuilder( "The proxy generated from the WSDL does not compile:" );
-				foreach( CompilerError error in results.Errors )
-					if( !error.IsWarning )
+				foreach ( CompilerError error in results.Errors )
+					if ( !error.IsWarning )
 						message.AppendLine().Append( error.ErrorText );
 				throw new Exception( message.ToString() );
 			}
@@ -75,11 +75,11 @@ namespace BelveNex.Plugins.Advanced.Data {
 		}
 
 		static string ResolveReference( string reference ) {
-			if( !string.IsNullOrEmpty( Path.GetDirectoryName( reference ) ) )
+			if ( !string.IsNullOrEmpty( Path.GetDirectoryName( reference ) ) )
 				return reference;
 			var runtime = RuntimeEnvironment.GetRuntimeDirectory();
 			var path = Path.Combine( runtime, reference );
-			if( File.Exists( path ) )
+			if ( File.Exists( path ) )
 				return path;
 			var facade = Path.Combine( runtime, "Facades", reference );
 			return File.Exists( facade ) ? facade : reference;
@@ -88,19 +88,19 @@ namespace BelveNex.Plugins.Advanced.Data {
 		static int DeclaringFileIndex( Type type, string[] texts ) {
 			var name = type.Name;
 			var tick = name.IndexOf( '`' );
-			if( tick >= 0 )
+			if ( tick >= 0 )
 				name = name.Substring( 0, tick );
 			var declaration = new Regex( @"\b(class|struct|interface|enum|delegate\s+\S+)\s+@?" + Regex.Escape( name ) + @"\b" );
-			for( var i = 0; i < texts.Length; i++ )
-				if( declaration.IsMatch( texts[ i ] ) )
+			for ( var i = 0; i < texts.Length; i++ )
+				if ( declaration.IsMatch( texts[ i ] ) )
 					return i;
 			return texts.Length;
 		}
 
 		static ServiceDescription ReadServiceDescription( string url ) {
-			if( Uri.TryCreate( url, UriKind.Absolute, out var uri ) && ( uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps ) ) {
-				using( var client = new WebClient { UseDefaultCredentials = true } )
-				using( var stream = client.OpenRead( uri ) )
+			if ( Uri.TryCreate( url, UriKind.Absolute, out var uri ) && ( uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps ) ) {
+				using ( var client = new WebClient { UseDefaultCredentials = true } )
+				using ( var stream = client.OpenRead( uri ) )
 					return ServiceDescription.Read( stream );
 			}
 			return ServiceDescription.Read( uri != null && uri.IsFile ? uri.LocalPath : url );

@@ -19,12 +19,10 @@ namespace BelveNex.Plugins.Advanced.UI.Controls {
 		/// the parent pane, and the answer is false.
 		/// </summary>
 		public bool Validate( string message ) {
-			if ( FieldValueList != null )
-				foreach ( var row in FieldValueList )
-					if ( row is NewValue value && string.IsNullOrWhiteSpace( value.Path ) )
-						return ParentPropertyPane?.Validate( dataGrid, false, message ) ?? false;
-			ParentPropertyPane?.Validate( dataGrid, true, message );
-			return true;
+			foreach ( var row in FieldValueList )
+				if ( row is NewValue value && string.IsNullOrWhiteSpace( value.Path ) )
+					return ParentPropertyPane.Validate( dataGrid, false, message );
+			return ParentPropertyPane.Validate( dataGrid, true, message );
 		}
 	}
 }

@@ -48,19 +48,19 @@ namespace BelveNex.Plugins.Advanced.UI.Controls {
 		/// Writes the settings into the activity's parameters.
 		/// </summary>
 		public void Save( AmlParam parameters, object action ) {
-			parameters.Set( UserNameKey, txtUserName.Text ?? string.Empty );
-			parameters.Set( PasswordKey, txtPassword.Password ?? string.Empty );
-			parameters.Set( TimeoutKey, txtTimeout.Text?.Trim() ?? string.Empty );
+			parameters.Set( UserNameKey, txtUserName.Text );
+			parameters.Set( PasswordKey, txtPassword.Password );
+			parameters.Set( TimeoutKey, txtTimeout.Text.Trim() );
 		}
 
 		/// <summary>
 		/// Reads the settings back from the activity's parameters; an absent one is empty.
 		/// </summary>
 		public void Load( ActivityChangedEventArgs args, object action ) {
-			var parameters = args?.Parameters;
-			txtUserName.Text = parameters?.GetString( UserNameKey ) ?? string.Empty;
-			txtPassword.Password = parameters?.GetString( PasswordKey ) ?? string.Empty;
-			txtTimeout.Text = parameters?.GetString( TimeoutKey ) ?? string.Empty;
+			var parameters = args.Parameters;
+			txtUserName.Text = parameters.GetString( UserNameKey ) ?? string.Empty;
+			txtPassword.Password = parameters.GetString( PasswordKey );
+			txtTimeout.Text = parameters.GetString( TimeoutKey ) ?? string.Empty;
 		}
 
 		/// <summary>
@@ -71,7 +71,7 @@ namespace BelveNex.Plugins.Advanced.UI.Controls {
 		/// <summary>
 		/// The proxy type of the WSDL whose full name is the given one, or null.
 		/// </summary>
-		public System.Type GetTypeFromWsdl( string url, string type ) => GetTypesFromWsdl( url )?.FirstOrDefault( t => t.FullName == type );
+		public System.Type GetTypeFromWsdl( string url, string type ) => GetTypesFromWsdl( url ).FirstOrDefault( t => t.FullName == type );
 
 		/// <summary>
 		/// The public types of the library at the path.
@@ -81,7 +81,7 @@ namespace BelveNex.Plugins.Advanced.UI.Controls {
 		/// <summary>
 		/// The public type of the library whose full name is the given one, or null.
 		/// </summary>
-		public System.Type GetTypeFromDLL( string path, string type ) => GetTypesFromDLL( path )?.FirstOrDefault( t => t.FullName == type );
+		public System.Type GetTypeFromDLL( string path, string type ) => GetTypesFromDLL( path ).FirstOrDefault( t => t.FullName == type );
 
 		static void AddRow( Grid grid, string label, FrameworkElement input ) {
 			var row = grid.RowDefinitions.Count;
