@@ -41,6 +41,8 @@ namespace BelveNex.Plugins.UI.WPF.Controls {
 		public static readonly DependencyProperty SelectedIndexProperty = DependencyProperty.Register( nameof( SelectedIndex ), typeof( int ), typeof( ComboBox ),
 			new FrameworkPropertyMetadata( -1, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault ) );
 
+		public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register( nameof( ItemsSource ), typeof( IEnumerable ), typeof( ComboBox ) );
+
 		public static readonly RoutedEvent DropDownOpenedEvent = EventManager.RegisterRoutedEvent( nameof( DropDownOpened ), RoutingStrategy.Bubble,
 			typeof( RoutedEventHandler ), typeof( ComboBox ) );
 
@@ -52,6 +54,7 @@ namespace BelveNex.Plugins.UI.WPF.Controls {
 		public ComboBox() {
 			box.SetBinding( Wpf.ComboBox.TextProperty, new Binding( nameof( Text ) ) { Source = this, Mode = BindingMode.TwoWay, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged } );
 			box.SetBinding( Wpf.Primitives.Selector.SelectedIndexProperty, new Binding( nameof( SelectedIndex ) ) { Source = this, Mode = BindingMode.TwoWay } );
+			box.SetBinding( ItemsControl.ItemsSourceProperty, new Binding( nameof( ItemsSource ) ) { Source = this } );
 			box.DropDownOpened += ( s, e ) => RaiseEvent( new RoutedEventArgs( DropDownOpenedEvent ) );
 			box.SelectionChanged += ( s, e ) => {
 				e.Handled = true;
@@ -72,8 +75,8 @@ namespace BelveNex.Plugins.UI.WPF.Controls {
 		}
 
 		public IEnumerable ItemsSource {
-			get => box.ItemsSource;
-			set => box.ItemsSource = value;
+			get => (IEnumerable)GetValue( ItemsSourceProperty );
+			set => SetValue( ItemsSourceProperty, value );
 		}
 
 		public bool IsEditable {
