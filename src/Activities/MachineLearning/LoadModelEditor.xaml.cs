@@ -86,8 +86,10 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.MachineLearning
         {
             bool returnStatus = false;
             var folder = Binder.ModelLocation;
-            var modelInputFile = Path.Combine(folder, "ModelInput.cs");
-            var modelOutputFile = Path.Combine(folder, "ModelOutput.cs");
+            // Path.Combine throws for a location with characters illegal in a path, for which
+            // Directory.Exists is false, so such a location is reported below as unreadable.
+            var modelInputFile = Directory.Exists(folder) ? Path.Combine(folder, "ModelInput.cs") : null;
+            var modelOutputFile = Directory.Exists(folder) ? Path.Combine(folder, "ModelOutput.cs") : null;
 
             if (Directory.Exists(folder) && File.Exists(modelInputFile) && File.Exists(modelOutputFile))
             {

@@ -31,10 +31,15 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
         public ObservableCollection<string> TypeList = new ObservableCollection<string>();
 
         /// <summary>
-        /// Holds the WSDL types currently being expanded, so a type that refers back to itself is
-        /// not walked again; created lazily and emptied again as each level returns.
+        /// Holds the WSDL or DLL types currently being expanded, so a type that refers back to
+        /// itself is not walked again; created lazily and emptied again as each level returns.
         /// </summary>
         Stack<System.Type> _typesStack = null;
+
+        /// <summary>
+        /// Holds the custom type definitions currently being expanded, for the same reason.
+        /// </summary>
+        Stack<string> _typeTagsStack = new Stack<string>();
 
         /// <summary>
         /// Initializes the designer
@@ -166,6 +171,9 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
                 {
                     //Reset data grid list
                     propertyDataGrid.Reset();
+                    // A load that failed midway leaves its path on the stacks.
+                    _typesStack?.Clear();
+                    _typeTagsStack.Clear();
 
                     // Only types registered by a Define step can be loaded; an unknown name is
                     // reported on the type box.
@@ -250,7 +258,10 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
         {
             // Walks the properties of a custom type definition and adds one grid row for each leaf
             // property, naming it with the full dotted path from objectName. Example:
-            // "obj.Address.City".
+            // "obj.Address.City". A definition already being expanded is skipped, which ends
+            // recursion for a type that refers back to itself, directly or through another type.
+            if (_typeTagsStack.Contains(typeTag)) return;
+            _typeTagsStack.Push(typeTag);
             AmlParam paraFound = AmPluginComponent.CreateParam(typeTag);
             var properties = paraFound.GetObjects<Property>();
 
@@ -304,6 +315,7 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
                     }
                 }
             }
+            _typeTagsStack.Pop();
         }
 
         /// <summary>
@@ -313,8 +325,11 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
         /// <param name="objType"></param>
         private void GetObjectPropertiesFromDerivedType(string objectName, System.Type objType)
         {
-            // There is no cycle guard here, so a DLL type that refers back to itself recurses with
-            // no end.
+            // As for WSDL types, a type already on the stack is skipped, which ends recursion for a
+            // type that refers back to itself.
+            if (_typesStack == null) _typesStack = new Stack<System.Type>();
+            if (_typesStack.Contains(objType)) return;
+            _typesStack.Push(objType);
             PropertyInfo[] properties = objType.GetProperties();
             foreach (var p in properties)
             {
@@ -368,6 +383,7 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
                 }
                 
             }
+            _typesStack.Pop();
         }
 
         /// <summary>

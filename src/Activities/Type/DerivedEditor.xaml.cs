@@ -129,9 +129,10 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    // No type is registered, so the user is told why.
+                    MessageBox.Show(ex.Message);
                 }
                 finally
                 {
@@ -165,9 +166,9 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }
                 finally
                 {

@@ -201,10 +201,9 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.WebService
                                         allLinks = sr.ReadToEnd();
                                     }
 
-                                    // This is a substring test on the whole file, so an address
-                                    // contained in one already stored, or any longer line holding
-                                    // it, is not saved again.
-                                    if (!allLinks.Contains(cmbWsdl.Text))
+                                    // Each stored line is compared whole, so an address that is
+                                    // only part of a stored one is still saved.
+                                    if (Array.IndexOf(allLinks.Split('\r', '\n'), cmbWsdl.Text) < 0)
                                     {
                                         fs = new FileStream(filePath, FileMode.Append, FileAccess.Write);
                                         sw = new StreamWriter(fs);
@@ -299,9 +298,9 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.WebService
             string selectedMethod = MethodList[cmbMethodName.SelectedIndex];
             if (String.IsNullOrEmpty(selectedMethod)) { return; }
 
-            // GetMethod by name alone throws AmbiguousMatchException if the proxy has overloads
-            // with that name; the outer handler of the Go button does not cover this event.
-            MethodInfo methodInfo = selectedType.GetMethod(selectedMethod);
+            // MethodList follows GetMethods() one for one, so the index picks the chosen overload;
+            // a lookup by name alone is ambiguous when the proxy has overloads of that name.
+            MethodInfo methodInfo = selectedType.GetMethods()[cmbMethodName.SelectedIndex];
             if (methodInfo == null) { return; } 
 
             //Clear any old ones
