@@ -46,8 +46,6 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Security
         }
         void AuthenticateEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            AmlParam Parameters = args.Parameters;
-
             // A PasswordBox cannot be data-bound, so the password is copied to the binder by hand,
             // and only when that scope is selected.
             if (rdbEnterPassword.IsChecked == true)
@@ -59,8 +57,6 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Security
 
         void AuthenticateEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            AmlParam Parameters = args.Parameters;
-
             // The password box is refilled from the binder for this scope, since it has no binding
             // to restore it.
             if (Binder.SecurityAuthScope == SecurityAuthScopes.HideUsingPassword)

@@ -51,8 +51,7 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.TaskActions
         /// </summary>
         private void CallFunctionEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            AmlParam p = args.Parameters;
-            Binder.Save(p, this);
+            Binder.Save(args.Parameters, this);
         }
 
         /// <summary>

@@ -130,7 +130,6 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
         void CreateObjectEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
             this.Binder = args.Binder as CreateObjectBinder;
-            var parameters = args.Parameters;
 
             //Object
             propertyDataGrid.NameValueList = Binder.PropertyList;
@@ -177,8 +176,7 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
 
                     // Only types registered by a Define step can be loaded; an unknown name is
                     // reported on the type box.
-                    bool flag = TypeDefinitions.ContainsKey(type);
-                    if (flag)
+                    if (TypeDefinitions.ContainsKey(type))
                     {
                         string xmlString = TypeDefinitions[type];
                         AmlParam obj = AmPluginComponent.CreateParam(xmlString);
@@ -286,15 +284,15 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
                         rankNumber = elementType.GetArrayRank();
                     }
                     //Generate dynamic number of elements by rank number
-                    List<string> nullElementList = new List<string>();
+                    List<string> firstIndexList = new List<string>();
                     for (int i = 0; i < rankNumber; i++)
                     {
-                        nullElementList.Add("1");
+                        firstIndexList.Add("1");
                     }
                     // The value hint shows the element type with the bracket suffix removed, for
                     // example "Int32" for "Int32[]".
                     string type = item.Type.Substring(0, item.Type.IndexOf('['));
-                    item.Name = string.Format("{0}.{1}({2})", objectName, item.Name, string.Join(",", nullElementList));
+                    item.Name = string.Format("{0}.{1}({2})", objectName, item.Name, string.Join(",", firstIndexList));
                     item.Value = string.Format("Insert value of ({0}) type", type);
                     propertyDataGrid.NameValueList.Add(item);
                 }
@@ -350,14 +348,14 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
                         rankNumber = elementType.GetArrayRank();
                     }
                     //Generate dynamic number of elements by rank number
-                    List<string> nullElementList = new List<string>();
+                    List<string> firstIndexList = new List<string>();
                     for (int i = 0; i < rankNumber; i++)
                     {
-                        nullElementList.Add("1");
+                        firstIndexList.Add("1");
                     }
                     string type = p.PropertyType.Name.Substring(0, p.PropertyType.Name.IndexOf('['));
                     Property item = new Property();
-                    item.Name = string.Format("{0}.{1}({2})", objectName, p.Name, string.Join(",", nullElementList));
+                    item.Name = string.Format("{0}.{1}({2})", objectName, p.Name, string.Join(",", firstIndexList));
                     item.Value = string.Format("Insert value of ({0}) type", type);
                     propertyDataGrid.NameValueList.Add(item);
                 }
@@ -369,12 +367,12 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
                     {
                         //Get rank number of array
                         //Generate dynamic number of elements by rank number
-                        List<string> nullElementList = new List<string>();
+                        List<string> firstIndexList = new List<string>();
                         for (int i = 0; i < p.PropertyType.GetArrayRank(); i++)
                         {
-                            nullElementList.Add("1");
+                            firstIndexList.Add("1");
                         }
-                        GetObjectPropertiesFromDerivedType(string.Format("{0}.{1}({2})", objectName, p.Name, string.Join(",", nullElementList)), p.PropertyType.GetElementType());
+                        GetObjectPropertiesFromDerivedType(string.Format("{0}.{1}({2})", objectName, p.Name, string.Join(",", firstIndexList)), p.PropertyType.GetElementType());
                     }
                     else
                     {
@@ -391,8 +389,8 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
         /// </summary>
         /// <param name="objectName"></param>
         /// <param name="objType"></param>
-        /// <param name="condition"></param>
-        private void GetObjectPropertiesFromWSDLType(string objectName, System.Type objType, int condition)
+        /// <param name="depth"></param>
+        private void GetObjectPropertiesFromWSDLType(string objectName, System.Type objType, int depth)
         {
             if (_typesStack == null)
             {
@@ -425,14 +423,14 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
                             rankNumber = elementType.GetArrayRank();
                         }
                         //Generate dynamic number of elements by rank number
-                        List<string> nullElementList = new List<string>();
+                        List<string> firstIndexList = new List<string>();
                         for (int i = 0; i < rankNumber; i++)
                         {
-                            nullElementList.Add("1");
+                            firstIndexList.Add("1");
                         }
                         string type = p.PropertyType.Name.Substring(0, p.PropertyType.Name.IndexOf('['));
                         Property item = new Property();
-                        item.Name = string.Format("{0}.{1}({2})", objectName, p.Name, string.Join(",", nullElementList));
+                        item.Name = string.Format("{0}.{1}({2})", objectName, p.Name, string.Join(",", firstIndexList));
                         item.Value = string.Format("Insert value of ({0}) type", type);
                         propertyDataGrid.NameValueList.Add(item);
                     }
@@ -442,16 +440,16 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
                         {
                             //Get rank number of array
                             //Generate dynamic number of elements by rank number
-                            List<string> nullElementList = new List<string>();
+                            List<string> firstIndexList = new List<string>();
                             for (int i = 0; i < p.PropertyType.GetArrayRank(); i++)
                             {
-                                nullElementList.Add("1");
+                                firstIndexList.Add("1");
                             }
-                            GetObjectPropertiesFromWSDLType(string.Format("{0}.{1}({2})", objectName, p.Name, string.Join(",", nullElementList)), p.PropertyType.GetElementType(), condition + 1);
+                            GetObjectPropertiesFromWSDLType(string.Format("{0}.{1}({2})", objectName, p.Name, string.Join(",", firstIndexList)), p.PropertyType.GetElementType(), depth + 1);
                         }
                         else
                         {
-                            GetObjectPropertiesFromWSDLType(string.Format("{0}.{1}", objectName, p.Name), p.PropertyType, condition + 1);
+                            GetObjectPropertiesFromWSDLType(string.Format("{0}.{1}", objectName, p.Name), p.PropertyType, depth + 1);
                         }
                     }
 

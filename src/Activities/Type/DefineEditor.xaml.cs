@@ -92,7 +92,6 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
         /// <param name="args"></param>
         void DefineEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var parameters = args.Parameters;
             this.Binder = args.Binder as DefineBinder;
             
             // Both the wrapper and the inner grid point to the binder's list, so grid edits go

@@ -25,12 +25,12 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
         {
             InitializeComponent();
 
-            ActivityChanged += CreateObjectEditor_ActivityChanged;
-            ActivityChanging += CreateObjectEditor_ActivityChanging;
-            ActivityValidating += CreateObjectEditor_ActivityValidating;
+            ActivityChanged += JsonCreateEditor_ActivityChanged;
+            ActivityChanging += JsonCreateEditor_ActivityChanging;
+            ActivityValidating += JsonCreateEditor_ActivityValidating;
         }
 
-        private void CreateObjectEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+        private void JsonCreateEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
         {
             // Starts invalid so that any early return after a failed check leaves the activity
             // unsaveable.
@@ -41,14 +41,14 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
         }
 
 
-        private void CreateObjectEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
+        private void JsonCreateEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
             // Null-conditional because the cast in ActivityChanged yields null when the host
             // passes a binder of another type.
             Binder?.Save(args.Parameters, this);
         }
 
-        private void CreateObjectEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
+        private void JsonCreateEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
             // Reassigning the binder replaces the DataContext, so the fields show the newly
             // selected activity's values.

@@ -23,12 +23,12 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
             // Bound once so the collection filled on first drop-down open appears without
             // resetting ItemsSource.
             cmbType.ItemsSource = TypeList;
-            ActivityChanged += CreateObjectEditor_ActivityChanged;
-            ActivityChanging += CreateObjectEditor_ActivityChanging;
-            ActivityValidating += CreateObjectEditor_ActivityValidating;
+            ActivityChanged += JsonDeserializeEditor_ActivityChanged;
+            ActivityChanging += JsonDeserializeEditor_ActivityChanging;
+            ActivityValidating += JsonDeserializeEditor_ActivityValidating;
         }
 
-        private void CreateObjectEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+        private void JsonDeserializeEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
         {
             // Starts invalid so that any failed check below leaves the activity unsaveable.
             args.IsValid = false;
@@ -43,14 +43,14 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
         }
 
 
-        private void CreateObjectEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
+        private void JsonDeserializeEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
             // No null check, so a binder that failed the cast in ActivityChanged throws when
             // saving.
             Binder.Save(args.Parameters, this);
         }
 
-        private void CreateObjectEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
+        private void JsonDeserializeEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
             Binder = args.Binder as JsonDeserializeBinder;
             expGeneral.IsExpanded = true;

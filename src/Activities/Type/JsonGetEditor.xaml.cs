@@ -23,12 +23,12 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
         {
             InitializeComponent();
 
-            ActivityChanged += GetObjectEditor_ActivityChanged;
-            ActivityChanging += GetObjectEditor_ActivityChanging;
-            ActivityValidating += GetObjectEditor_ActivityValidating;
+            ActivityChanged += JsonGetEditor_ActivityChanged;
+            ActivityChanging += JsonGetEditor_ActivityChanging;
+            ActivityValidating += JsonGetEditor_ActivityValidating;
         }
 
-        private void GetObjectEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+        private void JsonGetEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
         {
             args.IsValid = false;
             // The object name is checked first, so an empty name is reported before any
@@ -42,14 +42,14 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
             args.IsValid = true;
         }
 
-        private void GetObjectEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
+        private void JsonGetEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
             // Unlike the create pane this has no null check, so a binder that failed the cast in
             // ActivityChanged throws here.
             Binder.Save(args.Parameters, this);
         }
 
-        private void GetObjectEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
+        private void JsonGetEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
             Binder = args.Binder as JsonGetBinder;
             expGeneral.IsExpanded = true;

@@ -23,12 +23,12 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
             // Bound once here so the lazily filled collection shows up in the drop-down without
             // resetting ItemsSource.
             cmbType.ItemsSource = TypeList;
-            ActivityChanged += CreateObjectEditor_ActivityChanged;
-            ActivityChanging += CreateObjectEditor_ActivityChanging;
-            ActivityValidating += CreateObjectEditor_ActivityValidating;
+            ActivityChanged += JsonSerializeEditor_ActivityChanged;
+            ActivityChanging += JsonSerializeEditor_ActivityChanging;
+            ActivityValidating += JsonSerializeEditor_ActivityValidating;
         }
 
-        private void CreateObjectEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+        private void JsonSerializeEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
         {
             // Starts invalid so that either failed check below leaves the activity unsaveable.
             args.IsValid = false;
@@ -41,14 +41,14 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
         }
 
 
-        private void CreateObjectEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
+        private void JsonSerializeEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
             // No null check, so a binder that failed the cast in ActivityChanged throws when
             // saving.
             Binder.Save(args.Parameters, this);
         }
 
-        private void CreateObjectEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
+        private void JsonSerializeEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
             Binder = args.Binder as JsonSerializeBinder;
             expGeneral.IsExpanded = true;

@@ -18,9 +18,9 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
 		    public JsonToTextEditor()
 			{
 				this.InitializeComponent();
-				this.ActivityChanged += JsonToTextsEditor_ActivityChanged;
-				this.ActivityChanging += JsonToTextsEditor_ActivityChanging;
-				this.ActivityValidating += JsonToTextsEditor_ActivityValidating;
+				this.ActivityChanged += JsonToTextEditor_ActivityChanged;
+				this.ActivityChanging += JsonToTextEditor_ActivityChanging;
+				this.ActivityValidating += JsonToTextEditor_ActivityValidating;
 			}
 
 			public JsonToTextBinder Binder
@@ -29,7 +29,7 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
 				set { DataContext = value; }
 			}
 
-			private void JsonToTextsEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+			private void JsonToTextEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
 			{
 				// Starts invalid so each early return below leaves the step rejected; only passing
 				// both checks sets it true.
@@ -39,14 +39,14 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.Type
 				args.IsValid = true;
 			}
 
-			private void JsonToTextsEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
+			private void JsonToTextEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
 			{
 				// Binder stays null until ActivityChanged supplies a JsonToTextBinder, and nothing
 				// is saved until then.
 				Binder?.Save(args.Parameters, this);
 			}
 
-			private void JsonToTextsEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
+			private void JsonToTextEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
 			{
 				// A binder of any other type yields null here.
 				Binder = args.Binder as JsonToTextBinder;

@@ -105,8 +105,7 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.WebService
         /// </summary>
         private void ExecuteEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            //Get the parameters and cast the binder.
-            AmlParam param = args.Parameters;
+            //Cast the binder.
             this.Binder = args.Binder as ExecuteBinder;
 
             // The grid edits the binder's own argument list, so rows added in
@@ -126,7 +125,7 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.WebService
             foreach (string name in Enum.GetNames(typeof(BuildInTypes)))
             {
                 // An enum member named System_String is shown as "String", which lets the names
-                // match what cmbMethodMethodName sets through Type.Name.
+                // match what cmbMethodName_SelectionChanged sets through Type.Name.
                 yield return name.Replace("System_", "");
             }
         }
@@ -162,7 +161,7 @@ namespace BelveNex.Plugins.Advanced.UI.Activities.WebService
 
                 if (!String.IsNullOrEmpty(cmbWsdl.Text))
                 {
-                    System.Type[] rootTypes = this.webserviceControl.GetTypesFromWsdl(cmbWsdl.Text.ToString()); 
+                    System.Type[] rootTypes = this.webserviceControl.GetTypesFromWsdl(cmbWsdl.Text); 
                     { 
                         if(rootTypes != null)
                         {
